@@ -44,6 +44,7 @@ public static class Program {
 		root.AddComponent<scaleGUI>();
 		if(index==0) {
 			Fill(root.AddComponent<MainMenuController>());
+			Find("soundActiveDeactiveObj").AddComponent<SoundManager>();
 		} else {
 			Fill(root.AddComponent<GamePlayController>());
 			Fill(Find("player").AddComponent<GameOverByZombies>());
@@ -101,6 +102,7 @@ public static class Program {
 				Console.WriteLine(label==null ? o.name : o.name+": "+label.text);
 			}
 			Console.WriteLine("scale "+Find("UI Root").transform.localScale.x.ToString(CultureInfo.InvariantCulture));
+			Console.WriteLine("volume "+AudioListener.volume.ToString(CultureInfo.InvariantCulture));
 			break;
 		case "click":
 			GameObject button=objects.Find(o => o.name==argument && Shown(o));

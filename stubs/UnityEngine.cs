@@ -103,4 +103,8 @@ namespace UnityEngine {
 		public static int width, height;
 		public static bool fullScreen;
 	}
+
+	public static class AudioListener {
+		public static float volume=1;
+	}
 }

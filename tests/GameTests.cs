@@ -124,4 +124,19 @@ public class GameTests {
 	public void GuiRootStretchedToAspectRatio() {
 		Assert.Contains("scale 1.6", Play("show"));
 	}
+
+	[Fact]
+	public void SoundButtonsApplyAndSaveSound() {
+		PlayerPrefs.SetInt("Sound", 0);
+		string[] lines=Play("show");
+		Assert.Contains("soundOffButton", lines);
+		Assert.Contains("volume 0", lines);
+		lines=Play("click soundOffButton;show");
+		Assert.Contains("soundOnButton", lines);
+		Assert.Equal(1, AudioListener.volume);
+		Assert.Contains("soundOnButton", Play("click playButton;click pauseButton;click mainMenuButton;show"));
+		Play("click soundOnButton");
+		Assert.Equal(0, AudioListener.volume);
+		Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
+	}
 }
