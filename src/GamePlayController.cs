@@ -75,7 +75,7 @@ public class GamePlayController : MonoBehaviour {
 		// with zero kills.
 		Application.LoadLevel(Constants.levelToLoad);
 		}
-		else if(go.name == mainMenuButton.name)
+		else if(go.name == mainMenuButton.name || go.name == mainMenuButton1.name || go.name == mainMenuButton2.name || go.name == mainMenuButton3.name)
 		{
 
 			PlayerPrefs.SetInt("GameOverAd",1);

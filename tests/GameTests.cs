@@ -126,6 +126,13 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void MainMenuButtonsOnEndPanelsLoadMenu() {
+		Assert.Contains("scene 0", Play("click playButton;kill 1;enter Enemy;click mainMenuButton1;show"));
+		Assert.Contains("scene 0", Play("click playButton;kill 20;wait 1;click mainMenuButton2;show"));
+		Assert.Contains("scene 0", Play(ToLastLevel+";kill 50;wait 1;click mainMenuButton3;show"));
+	}
+
+	[Fact]
 	public void SoundButtonsApplyAndSaveSound() {
 		PlayerPrefs.SetInt("Sound", 0);
 		string[] lines=Play("show");
