@@ -40,9 +40,8 @@ public static class Constants {
 			activeZombies=8;
 			totalZombiesToKill=25;
 			userLevel=1;
-			// The subtraction and addition cancel, so this just sets the baseline to the running
-			// kill total; e.g. 20 total kills start the next level at 20.
-			zombiesKilledTillThisLevel=totalNumberOfZombiesKilled-zombiesKilledTillThisLevel+zombiesKilledTillThisLevel;
+			// The next level's kills count from the running total.
+			zombiesKilledTillThisLevel=totalNumberOfZombiesKilled;
 			PlayerPrefs.SetFloat("ZombieSpeed",1f);
 			Application.LoadLevel(2);
 		}
@@ -51,7 +50,7 @@ public static class Constants {
 			activeZombies=8;
 			totalZombiesToKill=30;
 			userLevel=2;
-			zombiesKilledTillThisLevel=totalNumberOfZombiesKilled-zombiesKilledTillThisLevel+zombiesKilledTillThisLevel;
+			zombiesKilledTillThisLevel=totalNumberOfZombiesKilled;
 			PlayerPrefs.SetFloat("ZombieSpeed",1.3f);
 			Application.LoadLevel(2);
 		}
@@ -60,7 +59,7 @@ public static class Constants {
 			activeZombies=10;
 			totalZombiesToKill=50;
 			userLevel=3;
-			zombiesKilledTillThisLevel=totalNumberOfZombiesKilled-zombiesKilledTillThisLevel+zombiesKilledTillThisLevel;
+			zombiesKilledTillThisLevel=totalNumberOfZombiesKilled;
 			PlayerPrefs.SetFloat("ZombieSpeed",1.5f);
 			Application.LoadLevel(1);
 		}
