@@ -22,11 +22,8 @@ public static class Constants {
 	public static void ResetConstants()
 	{
 		levelToLoad=1;
-
-            activeZombies = 8;
-
-            totalZombiesToKill = 20;
-
+		activeZombies=8;
+		totalZombiesToKill=20;
 		userLevel=0;
 		zombiesKilledTillThisLevel=0;
 		totalNumberOfZombiesKilled=0;

@@ -71,9 +71,9 @@ public class GamePlayController : MonoBehaviour {
 		else if(go.name == restartButton.name)
 		{
 			Constants.ResetConstants();
-		// ResetConstants sets levelToLoad to 1, so restart always goes back to the first level
-		// with zero kills.
-		Application.LoadLevel(Constants.levelToLoad);
+			// ResetConstants sets levelToLoad to 1, so restart always goes back to the first level
+			// with zero kills.
+			Application.LoadLevel(Constants.levelToLoad);
 		}
 		else if(go.name == mainMenuButton.name || go.name == mainMenuButton1.name || go.name == mainMenuButton2.name || go.name == mainMenuButton3.name)
 		{

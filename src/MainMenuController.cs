@@ -14,7 +14,7 @@ public class MainMenuController : MonoBehaviour {
 	void Start () {
 		// Stored high scores of 10 or less display as 0.
 		if(PlayerPrefs.GetInt("HighScore")>10)
-		highScoreLabel.text=PlayerPrefs.GetInt("HighScore")+string.Empty;
+			highScoreLabel.text=PlayerPrefs.GetInt("HighScore")+string.Empty;
 		else
 			highScoreLabel.text=0+string.Empty;
 		UIEventListener.Get(playButton).onClick+=MyClick;
