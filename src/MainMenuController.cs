@@ -16,7 +16,7 @@ public class MainMenuController : MonoBehaviour {
 		if(PlayerPrefs.GetInt("HighScore")>10)
 			highScoreLabel.text=PlayerPrefs.GetInt("HighScore")+string.Empty;
 		else
-			highScoreLabel.text=0+string.Empty;
+			highScoreLabel.text="0";
 		UIEventListener.Get(playButton).onClick+=MyClick;
 		UIEventListener.Get(exitButton).onClick+=MyClick;
 		UIEventListener.Get(soundOffButton).onClick+=MyClick;
