@@ -38,8 +38,7 @@ public class GameOverByZombies : MonoBehaviour {
 				PlayerPrefs.SetInt("HighScore",Constants.totalNumberOfZombiesKilled*15);
 			HighScoreLabel.text=PlayerPrefs.GetInt("HighScore")+string.Empty;
 			gameOverPanel.SetActive(true);
-			// Freezing time stops gameplay behind the panel, and GamePlayController's later Update
-			// calls see playMode false.
+			// Freezing time stops gameplay behind the panel.
 			Time.timeScale=0;
 			PlayerPrefs.SetInt("GameOverAd",1);
 		}
